@@ -23,8 +23,8 @@ public static class Program
         if (w.Length == 0) return;
         if (w[0] is "space" or "click") Host.Step(Frame, w[0] == "space" ? "space" : "mouse0");
         else if (w[0] == "wait") for (int i = 0; i < Math.Round(float.Parse(w[1]) / Frame); i++) Host.Step(Frame);
-        else if (w[0] == "trigger") { GameObject.Find("Bird").SendMessage("OnTriggerEnter2D", new GameObject(w[1]) { tag = w[1] }.AddComponent<Collider2D>()); Host.Step(0); }
-        else if (w[0] == "hit") GameObject.Find("Bird").SendMessage("OnCollisionEnter2D", new Collision2D());
+        else if (w[0] == "trigger") { GameObject.Find("Bird")?.SendMessage("OnTriggerEnter2D", new GameObject(w[1]) { tag = w[1] }.AddComponent<Collider2D>()); Host.Step(0); }
+        else if (w[0] == "hit") GameObject.Find("Bird")?.SendMessage("OnCollisionEnter2D", new Collision2D());
         else foreach (var c in Host.Active().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
             c.GetType().GetMethod(w[0])?.Invoke(c, w.Skip(1).ToArray());
     }

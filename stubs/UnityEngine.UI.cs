@@ -1,4 +1,4 @@
-// The stand-in's UI text and scene loading (see UnityEngine.cs).
+// The engine stand-in's UI and scenes (see UnityEngine.cs).
 namespace UnityEngine.UI
 {
     public class Text : Component { public string text; }
