@@ -12,6 +12,7 @@ public class GameManager : MonoBehaviour
         // Time.timeScale is global and stays 0 after GameOver through a scene reload, so each
         // scene start must set it back.
         Time.timeScale = 1;
+        Instance = this;
     }
 
     public void GameOver()

@@ -96,8 +96,9 @@ public class GameTests
         foreach (var step in ("GoToMenu:StartScene,OnButtonMode2Click:GameScene2,Replay:GameScene2,GoToMenu:StartScene,"
             + "OnButtonMode1Click:GameScene,LoadScene GameScene2:GameScene2,GoToMenu:StartScene,Play:GameScene").Split(','))
         {
-            Do(step.Split(':')[0]);
+            Do(step.Split(':')[0], "wait 0.02");
             Assert.Equal(step.Split(':')[1], SceneManager.GetActiveScene().name);
+            if (!step.EndsWith("StartScene")) Assert.Same(Get<GameManager>("Game Manager"), GameManager.Instance);
         }
         Do("Quitter");
         Assert.True(Host.quit);
